@@ -169,6 +169,14 @@ namespace UnityEngine
 			return components.Find(c => type.IsInstanceOfType(c));
 		}
 
+		// Calls the method by name on each of this object's behaviours, as the UI does with a button's OnClick.
+		public void SendMessage(string methodName)
+		{
+			foreach (Component c in components.ToArray())
+				if (c is Behaviour b)
+					Engine.Call(b, methodName);
+		}
+
 		public static GameObject Find(string name)
 		{
 			return Engine.scene.Find(g => g.name == name && g.activeInHierarchy);
@@ -177,29 +185,37 @@ namespace UnityEngine
 		internal GameObject Clone()
 		{
 			GameObject copy = new GameObject(name) { tag = tag, activeSelf = activeSelf };
+			copy.transform.position = transform.position;
+			copy.transform.rotation = transform.rotation;
 			copy.transform.localScale = transform.localScale;
 			foreach (Component c in components)
 				if (!(c is Transform))
 					copy.components.Add(c.CopyTo(copy));
 			foreach (Transform child in transform.children)
-			{
-				GameObject childCopy = child.gameObject.Clone();
-				childCopy.transform.position = child.position;
-				childCopy.transform.rotation = child.rotation;
-				childCopy.transform.parent = copy.transform;
-			}
+				child.gameObject.Clone().transform.parent = copy.transform;
 			return copy;
 		}
 	}
 
-	// Positions and rotations are kept in world space; the parent is kept for the hierarchy only.
+	// Positions and rotations are kept in world space; children follow their parent's moves, not its turns.
 	public class Transform : Component
 	{
+		Vector3 worldPosition;
 		Quaternion worldRotation = Quaternion.identity;
 		Transform parentTransform;
 		internal readonly List<Transform> children = new List<Transform>();
 
-		public Vector3 position { get; set; }
+		public Vector3 position
+		{
+			get { return worldPosition; }
+			set
+			{
+				Vector3 moved = value - worldPosition;
+				worldPosition = value;
+				foreach (Transform child in children)
+					child.position += moved;
+			}
+		}
 		public Quaternion rotation { get { return worldRotation; } set { worldRotation = value.normalized; } }
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 localScale { get; set; } = new Vector3(1, 1, 1);
