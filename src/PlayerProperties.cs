@@ -35,6 +35,9 @@ public class PlayerProperties : MonoBehaviour
             PlayerPrefs.SetInt("SelectedGun", 3);
         if (pausebuttons.countergunchanger == 4)
             PlayerPrefs.SetInt("SelectedGun", 4);
+        // The saved gun is equipped at the start and again after each change.
+        if (PlayerPrefs.GetInt("SelectedGun") != SPlayerRotation.SelWeapon)
+            loadPlayerProperties();
     }
 
     public virtual void resetPlayerProperties()
