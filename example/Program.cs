@@ -18,24 +18,29 @@ public static class Program
 		Load(0);
 		string line;
 		while (!Application.quitRequested && (line = Console.ReadLine()) != null)
+			if (line.Trim() != "")
+			{
+				Console.WriteLine("> " + line);
+				Run(line);
+			}
+	}
+
+	// One command; a scene that a script asked for is built at its end.
+	public static bool Run(string line)
+	{
+		bool done;
+		try
 		{
-			string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-			if (words.Length == 0)
-				continue;
-			Console.WriteLine("> " + line);
-			bool done;
-			try
-			{
-				done = Command(words);
-			}
-			catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException)
-			{
-				done = false;
-			}
-			if (!done)
-				Console.WriteLine("skipped: unknown command or name: " + line);
-			LoadAsked();
+			done = Command(line.Split(' ', StringSplitOptions.RemoveEmptyEntries));
 		}
+		catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException)
+		{
+			done = false;
+		}
+		if (!done)
+			Console.WriteLine("skipped: unknown command or name: " + line);
+		LoadAsked();
+		return done;
 	}
 
 	static bool Command(string[] w)
@@ -100,7 +105,7 @@ public static class Program
 			Load(Application.levelToLoad);
 	}
 
-	static void Load(int index)
+	public static void Load(int index)
 	{
 		Engine.Clear();
 		Application.levelToLoad = -1;
