@@ -43,7 +43,7 @@ namespace UnityEngine
 
 	public enum WrapMode
 	{
-		Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8
+		Default = 0, Once = 1
 	}
 
 	public class AnimationClip : Object

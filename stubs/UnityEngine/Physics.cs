@@ -8,16 +8,13 @@ namespace UnityEngine
 	[Flags]
 	public enum RigidbodyConstraints
 	{
-		None = 0,
 		FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8,
-		FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64,
-		FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126
+		FreezeRotationX = 16, FreezeRotationZ = 64, FreezeRotation = 112
 	}
 
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
-		public float mass = 1;
 		public RigidbodyConstraints constraints;
 
 		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
@@ -27,10 +24,10 @@ namespace UnityEngine
 			transform.position = position;
 		}
 
-		// A force acts for one physics step of Time.fixedDeltaTime.
+		// A force acts on a mass of 1 for one physics step of Time.fixedDeltaTime.
 		public void AddForce(Vector3 force)
 		{
-			velocity += force * (Time.fixedDeltaTime / mass);
+			velocity += force * Time.fixedDeltaTime;
 		}
 	}
 
