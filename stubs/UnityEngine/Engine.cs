@@ -102,13 +102,6 @@ namespace UnityEngine
 					}
 		}
 
-		internal static void SendCollision(GameObject go, GameObject other)
-		{
-			foreach (Component c in go.components.ToArray())
-				if (c is Behaviour b && go.activeInHierarchy)
-					Call(b, "OnCollisionEnter", new Collision(other));
-		}
-
 		// Calls a script's message by name, public or private; an exception is printed, and the frame
 		// goes on, as the engine does.
 		internal static void Call(Behaviour target, string message, params object[] args)

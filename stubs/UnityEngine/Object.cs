@@ -169,12 +169,13 @@ namespace UnityEngine
 			return components.Find(c => type.IsInstanceOfType(c));
 		}
 
-		// Calls the method by name on each of this object's behaviours, as the UI does with a button's OnClick.
-		public void SendMessage(string methodName)
+		// Calls the method by name on each of this object's behaviours, as the UI does with a button's OnClick
+		// and physics with OnCollisionEnter.
+		public void SendMessage(string methodName, object value = null)
 		{
 			foreach (Component c in components.ToArray())
 				if (c is Behaviour b)
-					Engine.Call(b, methodName);
+					Engine.Call(b, methodName, value);
 		}
 
 		public static GameObject Find(string name)

@@ -99,8 +99,8 @@ namespace UnityEngine
 						touching.Remove((a, b));
 					else if (touching.Add((a, b)))
 					{
-						Engine.SendCollision(a.gameObject, b.gameObject);
-						Engine.SendCollision(b.gameObject, a.gameObject);
+						a.gameObject.SendMessage("OnCollisionEnter", new Collision(b.gameObject));
+						b.gameObject.SendMessage("OnCollisionEnter", new Collision(a.gameObject));
 					}
 				}
 		}
