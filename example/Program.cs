@@ -9,6 +9,7 @@ using UnityEngine;
 public static class Program
 {
 	static readonly Dictionary<GameObject, Vector3> placed = new Dictionary<GameObject, Vector3>();
+	static readonly Dictionary<GameObject, Quaternion> facing = new Dictionary<GameObject, Quaternion>();
 
 	public static void Main(string[] args)
 	{
@@ -112,8 +113,12 @@ public static class Program
 		Application.loadedLevel = index;
 		Scenes.Build(index);
 		placed.Clear();
+		facing.Clear();
 		foreach (GameObject go in Engine.scene)
+		{
 			placed[go] = go.transform.position;
+			facing[go] = go.transform.rotation;
+		}
 		Console.WriteLine("[scene " + index + " loaded]");
 	}
 
@@ -125,12 +130,25 @@ public static class Program
 			{
 				Vector3 at = go.transform.position;
 				bool still = placed.TryGetValue(go, out Vector3 first) && (at - first).magnitude < 0.001f;
-				Console.WriteLine("  " + go.name + (still ? "" : " at " + at));
+				Quaternion r = go.transform.rotation, built = facing.GetValueOrDefault(go, Quaternion.identity);
+				bool turned = Math.Abs(r.x * built.x + r.y * built.y + r.z * built.z + r.w * built.w) < 0.99999f;
+				string line = "  " + go.name + (still ? "" : " at " + at) + (turned ? " facing " + go.transform.eulerAngles : "");
+				Animation animation = go.GetComponent<Animation>();
+				if (animation && animation.playing != null)
+					line += " playing " + animation.playing;
+				Animator animator = go.GetComponent<Animator>();
+				if (animator)
+					foreach (KeyValuePair<string, float> given in animator.floats)
+						line += " " + given.Key + "=" + given.Value;
+				AudioSource source = go.GetComponent<AudioSource>();
+				Console.WriteLine(line + (source && source.silent ? " (sound off)" : ""));
 			}
 		List<string> prefs = new List<string>();
 		foreach (KeyValuePair<string, object> p in PlayerPrefs.stored)
 			prefs.Add(p.Key + "=" + p.Value);
 		Console.WriteLine("prefs: " + string.Join(", ", prefs));
+		Console.WriteLine("engine: time scale " + Time.timeScale + ", listener volume " + AudioListener.volume
+			+ ", cursor " + (Screen.lockCursor ? "locked" : "free"));
 		Console.WriteLine("health " + PlayerProperties.playerHealth + ", score " + PlayerFire.score);
 		foreach (GUI.Drawn d in GUI.drawn)
 			Console.WriteLine("  gui " + d.kind + " " + d.rect + (d.content == "" ? "" : " \"" + d.content + "\"")

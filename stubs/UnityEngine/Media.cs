@@ -32,8 +32,11 @@ namespace UnityEngine
 
 		public void PlayOneShot(AudioClip clip, float volumeScale)
 		{
-			Console.WriteLine("[sound] " + gameObject.name + " plays " + (clip ? clip.name : "no clip"));
+			Console.WriteLine("[sound] " + gameObject.name + " plays " + (clip ? clip.name : "no clip")
+				+ (silent || AudioListener.volume == 0 ? " (silent)" : ""));
 		}
+
+		public bool silent { get { return !enabled || mute || volume == 0; } }
 	}
 
 	public static class AudioListener
@@ -60,7 +63,7 @@ namespace UnityEngine
 	public class Animation : Behaviour
 	{
 		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
-		string playing;
+		public string playing { get; private set; }
 
 		public AnimationState this[string name] { get { return states.TryGetValue(name, out AnimationState s) ? s : null; } }
 
@@ -90,7 +93,7 @@ namespace UnityEngine
 
 	public class Animator : Behaviour
 	{
-		readonly Dictionary<string, float> floats = new Dictionary<string, float>();
+		public readonly Dictionary<string, float> floats = new Dictionary<string, float>();
 
 		public void SetFloat(string name, float value, float dampTime, float deltaTime)
 		{
