@@ -35,8 +35,8 @@ public class LauncherEnemy : MonoBehaviour
 
     void  Update (){
         print("enter in launcher script");
-        // While paused or once the player is dead, the repeating attack is cancelled and the flag
-        // reset, so the next approach schedules it again.
+        // While paused, once the player is dead or out of range, the repeating attack is cancelled
+        // and the flag reset, so the next approach schedules it again.
         if (PlayerFire.isPause || PlayerProperties.playerHealth <= 0) {
             model.animation.Stop();
             CancelInvoke("Anim");
@@ -49,6 +49,8 @@ public class LauncherEnemy : MonoBehaviour
             // Out of range, the attack clip drops to layer -1, below the layer 2 it plays on when
             // firing.
             model.animation[attackAnim.name].layer = -1;
+            CancelInvoke("Anim");
+            isAttackAnimationStart = false;
         }
     }
 

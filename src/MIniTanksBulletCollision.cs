@@ -25,7 +25,8 @@ public class MIniTanksBulletCollision : MonoBehaviour
         // Any of these four tags counts as a player hit, and this type takes no health.
         if (other.gameObject.tag == "Player" || other.gameObject.tag == "Capsule" || other.gameObject.tag == "MainCamera" || other.gameObject.tag == "TankBody") {
             isDrawBloodTexture = true;
-            Destroy(gameObject);
+            // Destroyed just after falsify runs, so the flag is reset.
+            Destroy(gameObject, 0.02f);
             Invoke("falsify", 0.01f);
         } else {
             Destroy(gameObject);

@@ -26,7 +26,8 @@ public class MIniTanksBulletCollision1 : MonoBehaviour
             isDrawBloodTexture = true;
             // Each hit takes 5 health, against 20 for a launcher enemy's shot.
             PlayerProperties.playerHealth -= 5;
-            Destroy(gameObject);
+            // Destroyed just after falsify runs, so the flag is reset.
+            Destroy(gameObject, 0.02f);
             Invoke("falsify", 0.01f);
         } else {
             Destroy(gameObject);

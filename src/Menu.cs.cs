@@ -35,7 +35,7 @@ public class Menu : MonoBehaviour
 	
 	public GameObject MenuAudio;
 
-	public Menu()
+	public void Awake()
 	{
 		SW = Screen.width;
 		SH = Screen.height;

@@ -33,9 +33,9 @@ public class PlayButton : MonoBehaviour
 	private Rect rectTryMe;
 	/// <summary>
 	/// SW and SH are read once here, so rects built from them keep the size the screen had at
-	/// construction.
+	/// wake.
 	/// </summary>
-	public PlayButton()
+	public void Awake()
 	{
 		SW = Screen.width;
 		SH = Screen.height;

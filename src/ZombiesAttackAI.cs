@@ -88,7 +88,8 @@ public class ZombiesAttackAI : MonoBehaviour {
 				localSpeed = 0;
 				rigidbody.constraints = RigidbodyConstraints.FreezeRotation |RigidbodyConstraints.FreezePositionX |RigidbodyConstraints.FreezePositionY |RigidbodyConstraints.FreezePositionZ;											
 				anim.SetFloat ("run", 0, 0, Time.deltaTime);
-				// This runs on every frame the branch is taken, taking 15 health each time.
+				// Taken once, with the blast.
+				if(blastdone)
 				PlayerProperties.playerHealth -=15;
 				
 				// blastdone limits the blast to one per instance. Each blast is removed after 10

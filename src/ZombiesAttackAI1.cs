@@ -15,6 +15,7 @@ public class ZombiesAttackAI1 : MonoBehaviour {
 	public float localSpeed = 5f;
 	public bool deathcheck=false;
 	public bool checkattack=true;
+	private bool hitdone=false;
 	public static bool isZombieDeath=false;
 	public PlayerProperties SPlayerProperties;
 	
@@ -57,8 +58,10 @@ public class ZombiesAttackAI1 : MonoBehaviour {
 				rigidbody.constraints = RigidbodyConstraints.FreezeRotation |RigidbodyConstraints.FreezePositionX |RigidbodyConstraints.FreezePositionY |RigidbodyConstraints.FreezePositionZ;	
 				anim.SetFloat ("walk", 0, 0, Time.deltaTime);
 				anim.SetFloat ("attack", 0.2f, 0.2f, Time.deltaTime);
-				// Each frame in range schedules another 20-point hit 1.5 s later.
+				// One 20-point hit, 1.5 s after the attack starts.
+				if(!hitdone)
 				Invoke("healthless",1.5f);
+				hitdone=true;
 				
 				if(!deathcheck)
 				Destroy (zombieModel,2.5f);

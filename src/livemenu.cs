@@ -602,14 +602,14 @@ public class livemenu : MonoBehaviour{
 					GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), help2);
 				if(chkhelpscreen3)
 					GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), help3);
-				// Each help rect covers the whole screen, so any held press advances. The 0.2
-				// second delay is needed because OnGUI runs several times per frame while the
-				// button is held, and the delay stops one press from skipping a screen.
-				if(rectHelpscreen1.Contains(Input.mousePosition) && Input.GetMouseButton(0) && chkhelpscreen1)
+				// Each help rect covers the whole screen, so any press advances once. The 0.2
+				// second delay is needed because OnGUI runs several times per frame, and the
+				// delay stops one press from skipping a screen.
+				if(rectHelpscreen1.Contains(Input.mousePosition) && Input.GetMouseButtonDown(0) && chkhelpscreen1)
 					Invoke("helpwindow1", 0.2f);
-				if(rectHelpscreen2.Contains(Input.mousePosition) && Input.GetMouseButton(0) && chkhelpscreen2)
+				if(rectHelpscreen2.Contains(Input.mousePosition) && Input.GetMouseButtonDown(0) && chkhelpscreen2)
 					Invoke("helpwindow2", 0.2f);
-				if(rectHelpscreen3.Contains(Input.mousePosition) && Input.GetMouseButton(0) && chkhelpscreen3)
+				if(rectHelpscreen3.Contains(Input.mousePosition) && Input.GetMouseButtonDown(0) && chkhelpscreen3)
 					Invoke("helpwindow3", 0.2f);
 			}
 			// Level selection opens straight away once help has been seen, unless the shop is

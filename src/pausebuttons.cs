@@ -117,6 +117,11 @@ public class pausebuttons : MonoBehaviour
 				countergunchanger = 0;
 			}
 			countergunchanger++;
+			// Past the last slot or on a locked gun, it goes back to the first.
+			if (countergunchanger > 4 || (countergunchanger == 2 && PlayerPrefs.GetInt("newgunM16unlocked") != 1) || (countergunchanger == 3 && PlayerPrefs.GetInt("newgunMP5unlocked") != 1) || (countergunchanger == 4 && PlayerPrefs.GetInt("newgunMK11unlocked") != 1))
+			{
+				countergunchanger = 1;
+			}
 		}
 		if (gameobjectname.name == "start")
 		{
@@ -256,11 +261,13 @@ public class pausebuttons : MonoBehaviour
 			{
 				Application.LoadLevel(3);
 				PlayerPrefs.SetInt("currentlevel", 2);
+				currentmission = 2;
 			}
-			if (currentmission == 2)
+			else if (currentmission == 2)
 			{
 				Application.LoadLevel(4);
 				PlayerPrefs.SetInt("currentlevel", 3);
+				currentmission = 3;
 			}
 			// timeScale persists across scene loads and is reset to 1 so the next scene does not
 			// start frozen.

@@ -43,6 +43,8 @@ public class MissionTests : Play
 	{
 		Mission();
 		string[] keys = { "newgunM16unlocked", "newgunMP5unlocked", "newgunMK11unlocked" };
+		Do("click gunchanger");
+		Assert.Equal(1, pausebuttons.countergunchanger);
 		for (int unlocked = 1; unlocked <= 3; unlocked++)
 		{
 			PlayerPrefs.SetInt(keys[unlocked - 1], 1);
@@ -87,10 +89,10 @@ public class MissionTests : Play
 		Do("click next");
 		Assert.Equal(3, Application.loadedLevel);
 		Assert.Equal(2, PlayerPrefs.GetInt("currentlevel"));
-		pausebuttons.currentmission = 2;
 		Do("click next");
 		Assert.Equal(4, Application.loadedLevel);
 		Assert.Equal(3, PlayerPrefs.GetInt("currentlevel"));
+		Assert.Equal(3, pausebuttons.currentmission);
 		Do("click pause", "click menu");
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.True(pausebuttons.isMenu);
@@ -98,7 +100,7 @@ public class MissionTests : Play
 	}
 
 	[Fact]
-	public void RunnerZombieRunsAtThePlayerThenStopsBlastsAndDrainsHealth()
+	public void RunnerZombieRunsAtThePlayerThenStopsBlastsAndTakesFifteenHealthOnce()
 	{
 		PlayerPrefs.SetString("SoundOn", "True");
 		Mission("RunnerZombie");
@@ -109,11 +111,11 @@ public class MissionTests : Play
 		for (int i = 0; i < 1200 && !Find("ZombieBlast(Clone)"); i++)
 			Do("frames 1");
 		Vector3 at = runner.transform.position;
-		float health = PlayerProperties.playerHealth;
 		Assert.InRange(at.magnitude, 4, 5);
 		Assert.True(Find("HealthIndicator").GetComponent<healthdown>().enabled);
+		Assert.Equal(984, PlayerProperties.playerHealth);
 		Do("frames 1");
-		Assert.Equal(health - 15, PlayerProperties.playerHealth);
+		Assert.Equal(984, PlayerProperties.playerHealth);
 		Assert.Equal(at.z, runner.transform.position.z);
 		Do("wait 0.25");
 		Assert.NotNull(Find("RunnerZombieModel"));
@@ -158,16 +160,16 @@ public class MissionTests : Play
 		Do("wait 1.45");
 		Assert.Equal(health, PlayerProperties.playerHealth);
 		Do("wait 0.1");
-		Assert.True(PlayerProperties.playerHealth < health);
-		Assert.Equal(0, (health - PlayerProperties.playerHealth) % 20);
+		Assert.Equal(health - 20, PlayerProperties.playerHealth);
 		Do("wait 0.9");
 		Assert.NotNull(Find("WalkerZombieModel"));
-		Do("wait 0.1");
+		Do("wait 2");
 		Assert.Null(Find("WalkerZombieModel"));
+		Assert.Equal(health - 20, PlayerProperties.playerHealth);
 	}
 
 	[Fact]
-	public void LauncherEnemyTurnsAndFiresEveryTwoSecondsUntilPausedOrThePlayerDies()
+	public void LauncherEnemyTurnsAndFiresEveryTwoSecondsUntilPausedOutOfRangeOrThePlayerDies()
 	{
 		Mission("LauncherEnemy");
 		Do("frames 1");
@@ -199,8 +201,10 @@ public class MissionTests : Play
 		Do("move TrainTarget 0 0 200", "wait 4");
 		Assert.Equal(0, PlayerProperties.playerHealth);
 		PlayerProperties.playerHealth = 500;
-		Do("move LauncherEnemy 100 0 -100", "frames 1");
+		Do("frames 1", "move LauncherEnemy 100 0 -100", "frames 1");
 		Assert.Equal(-1, model["attackAnim"].layer);
+		Do("wait 4");
+		Assert.Equal(500, PlayerProperties.playerHealth);
 	}
 
 	[Fact]
@@ -214,6 +218,9 @@ public class MissionTests : Play
 		Assert.True(MIniTanksBulletCollision.isDrawBloodTexture && MIniTanksBulletCollision1.isDrawBloodTexture);
 		Assert.Equal(994, PlayerProperties.playerHealth);
 		Drawn("aTexture");
+		Do("frames 2");
+		Assert.False(MIniTanksBulletCollision.isDrawBloodTexture || MIniTanksBulletCollision1.isDrawBloodTexture);
+		Assert.DoesNotContain(GUI.drawn, d => d.content == "aTexture");
 		Assert.Empty(Active("MiniTankBullet"));
 	}
 
@@ -226,7 +233,6 @@ public class MissionTests : Play
 		Mission("MiniTankBullet1");
 		Find("Player").tag = tag;
 		Do("wait 0.6");
-		Assert.Equal(hit, MIniTanksBulletCollision1.isDrawBloodTexture);
 		Assert.Equal(hit ? 994 : 999, PlayerProperties.playerHealth);
 		Assert.Null(Find("MiniTankBullet1"));
 	}

@@ -41,6 +41,12 @@ namespace UnityEngine
 		{
 			return button == 0 && mouseButton0;
 		}
+
+		// A tap lasts one frame, so it is pressed down in the frame it is held.
+		public static bool GetMouseButtonDown(int button)
+		{
+			return GetMouseButton(button);
+		}
 	}
 
 	public class Font : Object
