@@ -41,7 +41,7 @@ public class Menu : MonoBehaviour
 		SH = Screen.height;
 	
 		rectTryMe = new Rect( 
-			(float)0,
+			0,
 			Screen.height - (Screen.height * 0.256f),
 		          (Screen.height * 0.256f),
 		 (Screen.height * 0.256f));
@@ -127,19 +127,19 @@ public class Menu : MonoBehaviour
 		{
 			if(!chkforlevel)
 			{
-				if(GUI.Button(new Rect((float)Screen.width*0.24f,(float)Screen.height*0.58f,(float)Screen.width*0.32f,(float)Screen.width*0.12f),string.Empty,mySkin.customStyles[1]))
+				if(GUI.Button(new Rect(Screen.width*0.24f,Screen.height*0.58f,Screen.width*0.32f,Screen.width*0.12f),string.Empty,mySkin.customStyles[1]))
 				{
 					chkforlevel=true;
 					if(PlayerPrefs.GetString("SoundOn") =="True")
 						this.audio.PlayOneShot(buttonClick,2);
 				}
-				else if(GUI.Button(new Rect((float)Screen.width * 0.88f,Screen.height*0.4f,(float)Screen.height*0.2f,(float)Screen.height*0.2f),string.Empty,mySkin.customStyles[3]))
+				else if(GUI.Button(new Rect(Screen.width * 0.88f,Screen.height*0.4f,Screen.height*0.2f,Screen.height*0.2f),string.Empty,mySkin.customStyles[3]))
 				{
 					Application.OpenURL("https://play.google.com/store/apps/developer?id=Sample%20Studio&hl=en");
 					if(PlayerPrefs.GetString("SoundOn") =="True")
 						this.audio.PlayOneShot(buttonClick,2);	
 				}
-				else if(GUI.Button(new Rect((float)Screen.width * 0.88f,(float)Screen.height*0.65f,(float)Screen.height*0.2f,(float)Screen.height*0.2f),string.Empty,mySkin.customStyles[15]))
+				else if(GUI.Button(new Rect(Screen.width * 0.88f,Screen.height*0.65f,Screen.height*0.2f,Screen.height*0.2f),string.Empty,mySkin.customStyles[15]))
 				{
 					if(PlayerPrefs.GetString("SoundOn") =="True")
 						this.audio.PlayOneShot(buttonClick,2);
@@ -147,7 +147,7 @@ public class Menu : MonoBehaviour
 				
 				if(PlayerPrefs.GetString("SoundOn") =="True")
 				{
-					if(GUI.Button(new Rect((float)Screen.width*0.88f,(float)Screen.height*0.15f,(float)Screen.height*0.2f,(float)Screen.height*0.2f),string.Empty,mySkin.customStyles[8]))
+					if(GUI.Button(new Rect(Screen.width*0.88f,Screen.height*0.15f,Screen.height*0.2f,Screen.height*0.2f),string.Empty,mySkin.customStyles[8]))
 					{
 						PlayerPrefs.SetString("SoundOn","False");
 						PlayerPrefs.Save();
@@ -155,7 +155,7 @@ public class Menu : MonoBehaviour
 				}
 				else
 				{
-					if(GUI.Button(new Rect((float)Screen.width*0.88f,(float)Screen.height*0.15f,(float)Screen.height*0.2f,(float)Screen.height*0.2f),string.Empty,mySkin.customStyles[9]))
+					if(GUI.Button(new Rect(Screen.width*0.88f,Screen.height*0.15f,Screen.height*0.2f,Screen.height*0.2f),string.Empty,mySkin.customStyles[9]))
 					{
 						this.audio.PlayOneShot(buttonClick,2);
 						PlayerPrefs.SetString("SoundOn","True");
@@ -165,7 +165,7 @@ public class Menu : MonoBehaviour
 			}
 			else
 			{
-				if(GUI.Button(new Rect((float)(Screen.width*0),(float)(Screen.height*0),(float)Screen.width*0.12f,(float)Screen.width*0.12f),string.Empty,mySkin.customStyles[16]))
+				if(GUI.Button(new Rect(Screen.width*0,Screen.height*0,Screen.width*0.12f,Screen.width*0.12f),string.Empty,mySkin.customStyles[16]))
 				{
 					if(PlayerPrefs.GetInt("returnfrommenu")==1)
 						chkforlevel=true;
@@ -177,7 +177,7 @@ public class Menu : MonoBehaviour
 					if(PlayerPrefs.GetString("SoundOn") =="True")
 						this.audio.PlayOneShot(buttonClick,2);
 				}
-				if(GUI.Button(new Rect((float)Screen.width*0.13f,(float)Screen.height*0.375f,(float)Screen.width*0.12f,(float)Screen.width*0.12f),string.Empty,mySkin.customStyles[11]))
+				if(GUI.Button(new Rect(Screen.width*0.13f,Screen.height*0.375f,Screen.width*0.12f,Screen.width*0.12f),string.Empty,mySkin.customStyles[11]))
 				{
 					
 					PlayerPrefs.SetInt("levelnummm",1);
@@ -189,7 +189,7 @@ public class Menu : MonoBehaviour
 				}	
 				if( PlayerPrefs.GetInt("unlockleveltwoo")==1)
 				{
-					if(GUI.Button(new Rect((float)Screen.width*0.34f,(float)Screen.height*0.375f,(float)Screen.width*0.12f,(float)Screen.width*0.12f),string.Empty,mySkin.customStyles[13]))
+					if(GUI.Button(new Rect(Screen.width*0.34f,Screen.height*0.375f,Screen.width*0.12f,Screen.width*0.12f),string.Empty,mySkin.customStyles[13]))
 					{
 						
 						PlayerPrefs.SetInt("levelnummm",2);
@@ -202,13 +202,13 @@ public class Menu : MonoBehaviour
 				}
 				else
 				{
-					if(GUI.Button(new Rect((float)Screen.width*0.34f,(float)Screen.height*0.375f,(float)Screen.width*0.12f,(float)Screen.width*0.12f),string.Empty,mySkin.customStyles[12]))
+					if(GUI.Button(new Rect(Screen.width*0.34f,Screen.height*0.375f,Screen.width*0.12f,Screen.width*0.12f),string.Empty,mySkin.customStyles[12]))
 					{
 					}	
 				}
 				if( PlayerPrefs.GetInt("unlocklevelthreee")==1)
 				{
-					if(GUI.Button(new Rect((float)Screen.width*0.55f,(float)Screen.height*0.375f,(float)Screen.width*0.12f,(float)Screen.width*0.12f),string.Empty,mySkin.customStyles[14]))
+					if(GUI.Button(new Rect(Screen.width*0.55f,Screen.height*0.375f,Screen.width*0.12f,Screen.width*0.12f),string.Empty,mySkin.customStyles[14]))
 					{
 						PlayerPrefs.SetInt("levelnummm",3);
 						if(PlayerPrefs.GetString("SoundOn") =="True")
@@ -220,41 +220,41 @@ public class Menu : MonoBehaviour
 				}
 				else
 				{
-					if(GUI.Button(new Rect((float)Screen.width*0.55f,(float)Screen.height*0.375f,(float)Screen.width*0.12f,(float)Screen.width*0.12f),string.Empty,mySkin.customStyles[12]))
+					if(GUI.Button(new Rect(Screen.width*0.55f,Screen.height*0.375f,Screen.width*0.12f,Screen.width*0.12f),string.Empty,mySkin.customStyles[12]))
 					{
 					}	
 				}
-				if(GUI.Button(new Rect((float)Screen.width*0.76f,(float)Screen.height*0.375f,(float)Screen.width*0.12f,(float)Screen.width*0.12f),string.Empty,mySkin.customStyles[12]))
+				if(GUI.Button(new Rect(Screen.width*0.76f,Screen.height*0.375f,Screen.width*0.12f,Screen.width*0.12f),string.Empty,mySkin.customStyles[12]))
 				{
 					
 				}	
 				
-				if(GUI.Button(new Rect((float)Screen.width*0.13f,(float)Screen.height*0.64f,(float)Screen.width*0.12f,(float)Screen.width*0.12f),string.Empty,mySkin.customStyles[12]))
+				if(GUI.Button(new Rect(Screen.width*0.13f,Screen.height*0.64f,Screen.width*0.12f,Screen.width*0.12f),string.Empty,mySkin.customStyles[12]))
 				{
 				}	
-				if(GUI.Button(new Rect((float)Screen.width*0.34f,(float)Screen.height*0.64f,(float)Screen.width*0.12f,(float)Screen.width*0.12f),string.Empty,mySkin.customStyles[12]))
+				if(GUI.Button(new Rect(Screen.width*0.34f,Screen.height*0.64f,Screen.width*0.12f,Screen.width*0.12f),string.Empty,mySkin.customStyles[12]))
 				{
 					
 				}	
-				if(GUI.Button(new Rect((float)Screen.width*0.55f,(float)Screen.height*0.64f,(float)Screen.width*0.12f,(float)Screen.width*0.12f),string.Empty,mySkin.customStyles[12]))
+				if(GUI.Button(new Rect(Screen.width*0.55f,Screen.height*0.64f,Screen.width*0.12f,Screen.width*0.12f),string.Empty,mySkin.customStyles[12]))
 				{
 				}	
-				if(GUI.Button(new Rect((float)Screen.width*0.76f,(float)Screen.height*0.64f,(float)Screen.width*0.12f,(float)Screen.width*0.12f),string.Empty,mySkin.customStyles[12]))
+				if(GUI.Button(new Rect(Screen.width*0.76f,Screen.height*0.64f,Screen.width*0.12f,Screen.width*0.12f),string.Empty,mySkin.customStyles[12]))
 				{
 				}	
 			}
 		}
 		else
 		{
-			GUI.DrawTexture(new Rect((float)0,(float)0,SW,SH),texBG);
+			GUI.DrawTexture(new Rect(0,0,SW,SH),texBG);
 			GUI.DrawTexture(new Rect((SW-SW*0.7f)/2,(SH-SH*0.6f)/2,SW*0.7f,SH*0.6f),texQuit);
-			if(GUI.Button(new Rect((float)(SW)*0.26f,(float)(SH*0.23f) + (float)(SH)*0.28f,(SH)*0.2f,(SH)*0.2f),string.Empty,mySkin.customStyles[5]))
+			if(GUI.Button(new Rect(SW*0.26f,SH*0.23f + SH*0.28f,SH*0.2f,SH*0.2f),string.Empty,mySkin.customStyles[5]))
 			{
 				if(PlayerPrefs.GetString("SoundOn") == "True")
 					this.audio.PlayOneShot(buttonClick,2);
 				Application.Quit();
 			}
-			if(GUI.Button(new Rect((float)(SW)*0.27f + (float)(SW)*0.35f,(float)(SH*0.23f) + (float)(SH)*0.28f,(SH)*0.2f,(SH)*0.2f),string.Empty,mySkin.customStyles[6]))
+			if(GUI.Button(new Rect(SW*0.27f + SW*0.35f,SH*0.23f + SH*0.28f,SH*0.2f,SH*0.2f),string.Empty,mySkin.customStyles[6]))
 			{
 				if(PlayerPrefs.GetString("SoundOn") == "True")
 					this.audio.PlayOneShot(buttonClick,2);

@@ -41,7 +41,7 @@ public class PlayButton : MonoBehaviour
 		SH = Screen.height;
 		istexTryMe = true;
 		rectTryMe = new Rect(
-			(float)0,
+			0,
 			Screen.height - (Screen.height * 0.256f),
 		          (Screen.height * 0.256f),
 		 (Screen.height * 0.256f));
@@ -135,7 +135,7 @@ public class PlayButton : MonoBehaviour
 			{
 				if(isSetting)
 				{
-					GUI.DrawTexture(new Rect((float)0,(float)0,SW,SH),BG);
+					GUI.DrawTexture(new Rect(0,0,SW,SH),BG);
 					
 					GUI.DrawTexture(new Rect(SW*0.25f,SH*0.3f,SW*0.5f,SH*0.421f),texDialogue);
 					
@@ -183,22 +183,22 @@ public class PlayButton : MonoBehaviour
 				else 
 					if(isHelp)
 				{
-					GUI.DrawTexture(new Rect((float)0,(float)0,(float)Screen.width,(float)Screen.height),texHelp);
+					GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),texHelp);
 				}
 			}			
 		}
 		else
 		{
-			GUI.DrawTexture(new Rect((float)0,(float)0,SW,SH),BG);
+			GUI.DrawTexture(new Rect(0,0,SW,SH),BG);
 			GUI.DrawTexture(new Rect(SW*0.25f,SH*0.3f,SW*0.5f,SH*0.421f),texQuit);
 			
 			// Both quit buttons sit at y = SH*0.61, over the texQuit art. On a 720-pixel height
 			// that is 439.2.
-			if(GUI.Button(new Rect((float)(SW)*0.269f,(float)(SH*0.33f) + (float)SH*0.28f,(SH)*0.15f,(float)(SH)*0.08f),string.Empty))
+			if(GUI.Button(new Rect(SW*0.269f,SH*0.33f + SH*0.28f,SH*0.15f,SH*0.08f),string.Empty))
 			{
 				Application.Quit();
 			}
-			if(GUI.Button(new Rect((float)SW*0.65f,(float)(SH)*0.33f + (float)SH*0.28f,(SH)*0.15f,(float)(SH)*0.08f),string.Empty))
+			if(GUI.Button(new Rect(SW*0.65f,SH*0.33f + SH*0.28f,SH*0.15f,SH*0.08f),string.Empty))
 			{
 				//Exit from the current scene
 				isQuit = false;

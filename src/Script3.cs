@@ -1,9 +1,9 @@
 [System.Serializable]
 public class FadeInScript2 : UnityEngine.MonoBehaviour {
     public UnityEngine.Texture fadeTexture;
-    public UnityEngine.Color startColor = new UnityEngine.Color((float)0, (float)0, (float)0, (float)1);
-    public UnityEngine.Color endColor = new UnityEngine.Color((float)0, (float)0, (float)0, (float)0);
-    public float duration = (float)3;
+    public UnityEngine.Color startColor = new UnityEngine.Color(0, 0, 0, 1);
+    public UnityEngine.Color endColor = new UnityEngine.Color(0, 0, 0, 0);
+    public float duration = 3;
     private float t;
     internal UnityEngine.Color currentColor;
     public virtual void Start() {
@@ -11,9 +11,9 @@ public class FadeInScript2 : UnityEngine.MonoBehaviour {
         currentColor = startColor;
     }
     public virtual void OnGUI() {
-        UnityEngine.GUI.depth = 0 - 10;
+        UnityEngine.GUI.depth = -10;
         UnityEngine.GUI.color = currentColor;
-        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)0, (float)0, (float)UnityEngine.Screen.width, (float)UnityEngine.Screen.height), this.fadeTexture);
+        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), this.fadeTexture);
     }
     public virtual void FixedUpdate() {
         currentColor = UnityEngine.Color.Lerp(startColor, endColor, (UnityEngine.Time.time - t) / duration);
@@ -24,9 +24,9 @@ public class FadeInScript2 : UnityEngine.MonoBehaviour {
 [System.Serializable]
 public class FadeInScript3 : UnityEngine.MonoBehaviour {
     public UnityEngine.Texture fadeTexture;
-    public UnityEngine.Color startColor = new UnityEngine.Color((float)0, (float)0, (float)0, (float)1);
-    public UnityEngine.Color endColor = new UnityEngine.Color((float)0, (float)0, (float)0, (float)0);
-    public float duration = (float)3;
+    public UnityEngine.Color startColor = new UnityEngine.Color(0, 0, 0, 1);
+    public UnityEngine.Color endColor = new UnityEngine.Color(0, 0, 0, 0);
+    public float duration = 3;
     private float t;
     internal UnityEngine.Color currentColor;
     public virtual void Start() {
@@ -34,9 +34,9 @@ public class FadeInScript3 : UnityEngine.MonoBehaviour {
         currentColor = startColor;
     }
     public virtual void OnGUI() {
-        UnityEngine.GUI.depth = 0 - 10;
+        UnityEngine.GUI.depth = -10;
         UnityEngine.GUI.color = currentColor;
-        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)0, (float)0, (float)UnityEngine.Screen.width, (float)UnityEngine.Screen.height), this.fadeTexture);
+        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), this.fadeTexture);
     }
     public virtual void FixedUpdate() {
         currentColor = UnityEngine.Color.Lerp(startColor, endColor, (UnityEngine.Time.time - t) / duration);
