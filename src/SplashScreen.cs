@@ -14,7 +14,7 @@ public class SplashScreen : MonoBehaviour
     {
         GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), splashTexture);
         // Invoke looks the method up by this string, so it must match the method name.
-        base.Invoke("LoadMenueScene", 1);
+        Invoke("LoadMenueScene", 1);
     }
 
     public virtual void LoadMenueScene()

@@ -71,7 +71,7 @@ public class ZombiesAttackAI : MonoBehaviour {
 				Vector3 localSpeedx = zombiesForDist.TransformDirection(0,0, localSpeed);								
 				// Moves localSpeed units per second along its facing, for example 5 × 0.02 s = 0.1
 				// units per frame.
-				rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + localSpeedx * Time.deltaTime);
+				rigidbody.MovePosition(rigidbody.position + localSpeedx * Time.deltaTime);
 				
 			}
 				

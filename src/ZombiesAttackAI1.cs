@@ -45,7 +45,7 @@ public class ZombiesAttackAI1 : MonoBehaviour {
 				
 				// Move
 				Vector3 localSpeedx = zombiesForDist.TransformDirection(0,0, localSpeed);								
-				rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + localSpeedx * Time.deltaTime);
+				rigidbody.MovePosition(rigidbody.position + localSpeedx * Time.deltaTime);
 				
 			}
 			

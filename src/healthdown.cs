@@ -23,17 +23,14 @@ public class healthdown : MonoBehaviour {
 		chkdown=false;
 		trainhealthless.SetActive(false);
 		// Hides the indicator and puts it back at a fixed world position.
-		float resetX = 0.979f;
 		Vector3 posX = transform.position;
-		posX.x = resetX;
+		posX.x = 0.979f;
 		transform.position = posX;
-		float resetY = -0.188f;
 		Vector3 posY = transform.position;
-		posY.y = resetY;
+		posY.y = -0.188f;
 		transform.position = posY;
-		int resetZ = 0;
 		Vector3 posZ = transform.position;
-		posZ.z = resetZ;
+		posZ.z = 0;
 		transform.position = posZ;
 	}
 	

@@ -14,7 +14,7 @@ public class scrip : MonoBehaviour
 
 	public virtual void Update()
 	{
-		base.transform.Translate(Vector3.up * 0.03f);
+		transform.Translate(Vector3.up * 0.03f);
 		// The look direction runs from the player toward this object. The factor is about 0.15 per
 		// frame at 60 fps.
 		me.rotation = Quaternion.Slerp(me.rotation, Quaternion.LookRotation(me.position - player.position), Time.deltaTime * 9f);
