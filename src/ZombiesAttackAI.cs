@@ -88,14 +88,12 @@ public class ZombiesAttackAI : MonoBehaviour {
 				localSpeed = 0;
 				rigidbody.constraints = RigidbodyConstraints.FreezeRotation |RigidbodyConstraints.FreezePositionX |RigidbodyConstraints.FreezePositionY |RigidbodyConstraints.FreezePositionZ;											
 				anim.SetFloat ("run", 0, 0, Time.deltaTime);
-				// Taken once, with the blast.
-				if(blastdone)
-				PlayerProperties.playerHealth -=15;
 				
-				// blastdone limits the blast to one per instance. Each blast is removed after 10
-				// s.
+				// blastdone limits the blast, and the 15 health it takes, to one per instance. Each
+				// blast is removed after 10 s.
 				if(blastdone)
 				{
+					PlayerProperties.playerHealth -=15;
 					zmblast=(GameObject)Instantiate(zombieBlast, zombieModel.transform.position, zombieModel.transform.rotation);
 					Destroy(zmblast,10);
 					blastdone=false;
