@@ -117,8 +117,12 @@ public class pausebuttons : MonoBehaviour
 				countergunchanger = 0;
 			}
 			countergunchanger++;
-			// Past the last slot or on a locked gun, it goes back to the first.
-			if (countergunchanger > 4 || (countergunchanger == 2 && PlayerPrefs.GetInt("newgunM16unlocked") != 1) || (countergunchanger == 3 && PlayerPrefs.GetInt("newgunMP5unlocked") != 1) || (countergunchanger == 4 && PlayerPrefs.GetInt("newgunMK11unlocked") != 1))
+			// Locked guns are skipped, and past the last slot it goes back to the first.
+			while ((countergunchanger == 2 && PlayerPrefs.GetInt("newgunM16unlocked") != 1) || (countergunchanger == 3 && PlayerPrefs.GetInt("newgunMP5unlocked") != 1) || (countergunchanger == 4 && PlayerPrefs.GetInt("newgunMK11unlocked") != 1))
+			{
+				countergunchanger++;
+			}
+			if (countergunchanger > 4)
 			{
 				countergunchanger = 1;
 			}

@@ -58,6 +58,12 @@ public class MissionTests : Play
 		}
 		Do("click gunchanger", "frames 1");
 		Assert.Equal(new[] { "GunM16" }, Active("Gun"));
+		PlayerPrefs.SetInt(keys[0], 0);
+		PlayerPrefs.SetInt(keys[2], 0);
+		Do("click gunchanger", "click gunchanger");
+		Assert.Equal(1, pausebuttons.countergunchanger);
+		Do("click gunchanger");
+		Assert.Equal(3, pausebuttons.countergunchanger);
 	}
 
 	[Fact]
